@@ -1,0 +1,10 @@
+namespace MyCalManager
+{
+    /// <summary>
+    /// This type has no members yet.
+    /// </summary>
+    public class UserItem
+    {
+    
+    }
+}
