@@ -17,6 +17,8 @@ namespace MyCalManager
             
             // In order to ensure the CLR initializes DispatcherHelper.
             DispatcherHelper.Initialize();
+            // The windows read their texts through LocalizationManager.
+            WPFLocalization.LocalizationManager.ResourceManager = MyCalManager.Properties.Resources.ResourceManager;
         }
     }
 }

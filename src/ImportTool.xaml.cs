@@ -8,6 +8,7 @@ using System.Data.OleDb;
 using System.IO;
 using System.Data.SqlClient;
 using System.Data;
+using MyCalManager.Data;
 
 namespace MyCalManager
 {
@@ -470,7 +471,7 @@ namespace MyCalManager
                 {
                     String query;
                     List<oldFoodstuffDS.kaloRow> temp;
-                    List<oldFoodstuffDS.kaloRow> items;
+                    List<Foodstuff> items;
                     oldFoodstuffDS dbset;
 
                     int counterFoodDB = 0;

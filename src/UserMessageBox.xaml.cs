@@ -9,12 +9,12 @@ namespace MyCalManager
     using System.Windows.Media.Animation;
     using System.Runtime;
     using Microsoft.Windows.Controls;
-    using Microsoft.Windows.Controls.Primitives;
     using Microsoft.Samples.KMoore.WPFSamples.Reveal;
     using Microsoft.Samples.KMoore.WPFSamples.InfoTextBox;
     using Infragistics.Windows.DataPresenter;
     using Infragistics.Windows.DataPresenter.Events;
     using MyCalManager.Properties;
+    using MyCalManager.Data;
 
     /// <summary>
     /// Interaction logic for UserMessageBox.xaml

@@ -11,6 +11,8 @@ using System.Windows.Media.Effects;
 using System.Windows.Media.Imaging;
 using Infragistics.Windows.DataPresenter;
 using Microsoft.Samples.KMoore.WPFSamples;
+using InfoTextBox = Microsoft.Samples.KMoore.WPFSamples.InfoTextBox;
+using MyCalManager.Data;
 using BindingSource = System.Windows.Forms.BindingSource;
 
 namespace MyCalManager

@@ -6,6 +6,7 @@ using System.Diagnostics;
 using WPFLocalization;
 using Visifire.Charts;
 using CustomControls;
+using MyCalManager.Data;
 
 namespace MyCalManager
 {

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using Microsoft.Samples.KMoore.WPFSamples.InfoTextBox;
+using MyCalManager.Data;
 
 namespace MyCalManager
 {

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using MyCalManager.Data;
+using Microsoft.Samples.KMoore.WPFSamples.InfoTextBox;
 
 namespace MyCalManager.Helper
 {
