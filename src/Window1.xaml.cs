@@ -608,6 +608,7 @@ namespace MyCalManager
                 }
                 FillUserDataGrid(this.user.Else, id);
             }
+            setCalOfDay(id);
         }
 
         private void SmallUpdateUserDBBtn_Click(object sender, RoutedEventArgs e)
@@ -731,6 +732,7 @@ namespace MyCalManager
                 }
                 FillUserDataGrid(this.user.Else, id);
             }
+            setCalOfDay(id);
         }
         #endregion
         #region fill days,breakfast etcs
