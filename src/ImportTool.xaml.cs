@@ -412,15 +412,14 @@ namespace MyCalManager
 
             // After explicit IDs, each identity seed is moved past the highest imported ID so
             // later auto-numbered rows don't collide. For example, a source max User ID of 41
-            // gives seed 42, step 1. Max is read from the source database, not the target. If a
-            // source table has no rows, Max has no value and the call throws before any reseed
-            // runs.
-            int maxUserID = db.User.Select(ro => ro.ID).Max() + 1;
-            int maxDaysID = db.DAYS.Select(ro => ro.ID).Max() + 1;
-            int maxBreakfastID = db.Breakfast.Select(ro => ro.ID).Max() + 1;
-            int maxDinnerID = db.Dinner.Select(ro => ro.ID).Max() + 1;
-            int maxElseID = db.Else.Select(ro => ro.ID).Max() + 1;
-            int maxLunchID = db.Lunch.Select(ro => ro.ID).Max() + 1;
+            // gives seed 42, step 1. Max is read from the source database, not the target. A
+            // source table with no rows gives seed 1.
+            int maxUserID = (db.User.Select(ro => (int?)ro.ID).Max() ?? 0) + 1;
+            int maxDaysID = (db.DAYS.Select(ro => (int?)ro.ID).Max() ?? 0) + 1;
+            int maxBreakfastID = (db.Breakfast.Select(ro => (int?)ro.ID).Max() ?? 0) + 1;
+            int maxDinnerID = (db.Dinner.Select(ro => (int?)ro.ID).Max() ?? 0) + 1;
+            int maxElseID = (db.Else.Select(ro => (int?)ro.ID).Max() ?? 0) + 1;
+            int maxLunchID = (db.Lunch.Select(ro => (int?)ro.ID).Max() ?? 0) + 1;
 
             String reSeedUser = "ALTER TABLE [User] ALTER COLUMN id IDENTITY (" + maxUserID + ",1)";
             String reSeedDays = "ALTER TABLE [Days] ALTER COLUMN id IDENTITY (" + maxDaysID + ",1)";
@@ -487,21 +486,22 @@ namespace MyCalManager
 
                     dbset.DataSetName = "oldFoodstuffDS";
                     // Each run writes the schema of the loaded data set to oldFoodstuffDS.xsd in
-                    // the current directory.
-                    dbset.WriteXmlSchema(System.Environment.CurrentDirectory + "\\oldFoodstuffDS.xsd");
+                    // the temporary folder, which is writable wherever the program runs.
+                    dbset.WriteXmlSchema(Path.Combine(Path.GetTempPath(), "oldFoodstuffDS.xsd"));
 
                     temp = dbset.kalo.Select(ro => ro).ToList();
+                    int freeID = Math.Max(_UserDB.Foodstuff.Select(row => (int?)row.ID).Max() ?? 0, temp.Select(row => (int)row.ID).DefaultIfEmpty().Max()) + 1;
                     foreach (var ro in temp)
                     {
                         // A source row is skipped only when an existing Foodstuff row has the same
                         // ID and the same Item. A matching ID with a different name is still
-                        // queued for insert.
+                        // queued for insert, under an ID past those of both tables.
                         items = _UserDB.Foodstuff.Where(row => row.ID == ro.ID && row.Item == ro.Nahrungsmittel).ToList();
                         if (items.Count == 0)
                         {
                             Foodstuff foodstuff = new Foodstuff();
 
-                            foodstuff.ID = ro.ID;
+                            foodstuff.ID = _UserDB.Foodstuff.Any(row => row.ID == ro.ID) ? freeID++ : ro.ID;
                             foodstuff.Item = ro.Nahrungsmittel;
                             foodstuff.Carbs = ro.Eiweiß;
                             foodstuff.Category = ro.Rubrik;
@@ -584,17 +584,18 @@ namespace MyCalManager
                             int counterFoodDB = 0;
 
                             var queryFoodDB = from ro in temp_FoodDB.Kalo select ro;
+                            int freeID = Math.Max(_UserDB.Foodstuff.Select(row => (int?)row.ID).Max() ?? 0, temp_FoodDB.Kalo.Select(row => (int?)row.ID).Max() ?? 0) + 1;
 
                             foreach (var ro in queryFoodDB)
                             {
                                 // Same duplicate rule as the file import: only a row with both the
-                                // same ID and the same Item is skipped.
+                                // same ID and the same Item is skipped, and a taken ID is replaced.
                                 var items = _UserDB.Foodstuff.Where(row => row.ID == ro.ID && row.Item == ro.Nahrungsmittel);
                                 if (items.Count() == 0)
                                 {
                                     Foodstuff foodstuff = new Foodstuff();
 
-                                    foodstuff.ID = ro.ID;
+                                    foodstuff.ID = _UserDB.Foodstuff.Any(row => row.ID == ro.ID) ? freeID++ : ro.ID;
                                     foodstuff.Item = ro.Nahrungsmittel;
                                     foodstuff.Carbs = ro.Eiweiß;
                                     foodstuff.Category = ro.Rubrik;
@@ -721,7 +722,8 @@ namespace MyCalManager
             {
                 // A new selection replaces the earlier list, including the default entries. An
                 // .mdf file is preselected only while User DB is checked. The extension test is
-                // case-sensitive, so ".MDF" is not preselected.
+                // case-sensitive, so ".MDF" is not preselected. The import reads the chosen .mdf
+                // and .mdb files in place of the default ones.
                 listEntities.Clear();
 
                 String[] fileNames = dlg.FileNames;
@@ -739,6 +741,8 @@ namespace MyCalManager
                         db.isChecked = false;
                     }
                     listEntities.Add(db);
+                    if (fi.Extension.ToLower() == ".mdf") OldMyCalManagerDB = fileName;
+                    if (fi.Extension.ToLower() == ".mdb") OldFoodStuffDB = fileName;
                 }
                 fillListBox();
             }
@@ -755,8 +759,9 @@ namespace MyCalManager
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
                     // Each entry is server and instance name joined by a backslash. A default
-                    // instance has an empty InstanceName, so its entry ends with a bare backslash.
-                    cb_Server.Items.Add(table.Rows[i]["ServerName"] + @"\" + table.Rows[i]["InstanceName"]);
+                    // instance has an empty InstanceName, so its entry is the server name alone.
+                    String instanceName = table.Rows[i]["InstanceName"].ToString();
+                    cb_Server.Items.Add(table.Rows[i]["ServerName"] + (instanceName.Length > 0 ? @"\" + instanceName : String.Empty));
                 }
                 // Each scan adds to the items already listed, so repeated scans list servers
                 // again.
@@ -772,16 +777,16 @@ namespace MyCalManager
         }
 
         /// <summary>
-        /// Single needs exactly one entry whose path contains "userDB.mdf". Zero or several matches
-        /// throw, and after Load the list may hold any files. This handler also runs when the XAML
-        /// default IsChecked is applied, while listEntities is still empty.
+        /// Checks the first entry whose path contains "userDB.mdf"; after Load the list may hold any
+        /// files, and then none may match. This handler also runs when the XAML default IsChecked
+        /// is applied, while listEntities is still empty.
         /// </summary>
         private void rbUserDB_Checked(object sender, RoutedEventArgs e)
         {
             if (listEntities.Count > 0)
             {
-                Database db = listEntities.Where(db1 => db1.Name.Contains("userDB.mdf")).Single();
-                db.isChecked = true;
+                Database db = listEntities.Where(db1 => db1.Name.Contains("userDB.mdf")).FirstOrDefault();
+                if (db != null) db.isChecked = true;
                 fillListBox();
             }
         }
@@ -790,10 +795,10 @@ namespace MyCalManager
         {
             if (listEntities.Count > 0)
             {
-                // Single needs exactly one entry whose path contains "ItemDB.mdb". The match is
+                // The first entry whose path contains "ItemDB.mdb", if any. The match is
                 // case-sensitive.
-                Database db = listEntities.Where(db1 => db1.Name.Contains("ItemDB.mdb")).Single();
-                db.isChecked = true;
+                Database db = listEntities.Where(db1 => db1.Name.Contains("ItemDB.mdb")).FirstOrDefault();
+                if (db != null) db.isChecked = true;
                 fillListBox();
             }
         }
@@ -802,9 +807,9 @@ namespace MyCalManager
         {
             if (listEntities.Count > 0)
             {
-                // Same exactly-one rule as when the box is checked.
-                Database db = listEntities.Where(db1 => db1.Name.Contains("userDB.mdf")).Single();
-                db.isChecked = false;
+                // Same first-match rule as when the box is checked.
+                Database db = listEntities.Where(db1 => db1.Name.Contains("userDB.mdf")).FirstOrDefault();
+                if (db != null) db.isChecked = false;
                 fillListBox();
             }
         }
@@ -813,8 +818,8 @@ namespace MyCalManager
         {
             if (listEntities.Count > 0)
             {
-                Database db = listEntities.Where(db1 => db1.Name.Contains("ItemDB.mdb")).Single();
-                db.isChecked = false;
+                Database db = listEntities.Where(db1 => db1.Name.Contains("ItemDB.mdb")).FirstOrDefault();
+                if (db != null) db.isChecked = false;
                 fillListBox();
             }
         }

@@ -87,9 +87,11 @@ namespace MyCalManager
 
         private void SmallDellUserBtn_Click(object sender, RoutedEventArgs e)
         {
-            // First() throws when no row has this ID, for example when the list is empty and
-            // UserID is still 0 or was set to -1 by Cancel.
-            User _UserToDel = this._UserDB.User.Where(u => u.ID == this.UserID).First();
+            // No row has this ID when the list is empty and UserID is still 0, was set to -1 by
+            // Cancel or still holds the user just deleted; then there is nothing to delete.
+            User _UserToDel = this._UserDB.User.Where(u => u.ID == this.UserID).FirstOrDefault();
+            if (_UserToDel == null)
+                return;
             // The user's days are detached before the user is marked for deletion, so both changes
             // go to the database in the single SubmitChanges below.
             _UserToDel.DAYS.Clear();

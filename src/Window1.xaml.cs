@@ -256,9 +256,9 @@ namespace MyCalManager
             if (FoodstuffTxtBox.IsValid(true) && KcalTxtBox.IsInt() &&
                       FatTxtBox.IsFloat() && CarbsTxtBox.IsFloat() && ProteinTxtBox.IsFloat())
             {
-                //Create new ID for item
+                //Create new ID for item; an empty table gives 0 here, so its first food gets 1
                 var ro = (from r in this.Items
-                          select r.ID).Max();
+                          select (int?)r.ID).Max() ?? 0;
 
                 ro++;
 
@@ -613,6 +613,9 @@ namespace MyCalManager
 
         private void SmallUpdateUserDBBtn_Click(object sender, RoutedEventArgs e)
         {
+            // Like AddItem, an invalid value in the panel silently changes nothing.
+            if (!(amountTxt.IsValid() && KcalTxt.IsValid() && CarbsTxt.IsValid() && FatTxt.IsValid() && ProteinTxt.IsValid() && WWTxt.IsValid()))
+                return;
             int id = (int)cb.SelectedValue;
             var userDBID = (int?)SelectedItemRecord.Cells["ID"].Value;
 
@@ -622,8 +625,8 @@ namespace MyCalManager
                           where r.ID == userDBID
                           select r).Single<Breakfast>();
 
-                // The values come from the panel text boxes as edited or recomputed. decimal.Parse
-                // throws FormatException on invalid text, and nothing here catches it.
+                // The values come from the panel text boxes as edited or recomputed, all checked
+                // above to parse.
                 br.Kal = decimal.Parse(KcalTxt.Text);
                 br.Menge = decimal.Parse(amountTxt.Text);
                 br.Kh = decimal.Parse(CarbsTxt.Text);
@@ -959,7 +962,9 @@ namespace MyCalManager
             // is the only feedback.
             if (!amountTxtBox.IsValid())
                 return;
-            //get Dayid from combobox selected item ID
+            //get Dayid from combobox selected item ID; a user without days has none to add to
+            if (cb.SelectedValue == null)
+                return;
             int di = (int)cb.SelectedValue;            
 
             //Set the amount of Carbs,fat,and kcal of a selected Item
@@ -1010,6 +1015,9 @@ namespace MyCalManager
                 }
                 catch (SystemException se)
                 {
+                    // A failed insert is taken back, so setCalOfDay and later submits do not retry it.
+                    if (this.user.GetChangeSet().Inserts.Contains(breakfastItem))
+                        this.user.Breakfast.DeleteOnSubmit(breakfastItem);
                     showMessage(WPFLocalization.LocalizationManager.ResourceManager.GetObject("error1").ToString()+se.Message,true);
                 }
             }           //end breakfast
@@ -1046,6 +1054,9 @@ namespace MyCalManager
                 }
                 catch (SystemException se)
                 {
+                    // A failed insert is taken back, so setCalOfDay and later submits do not retry it.
+                    if (this.user.GetChangeSet().Inserts.Contains(lunchItem))
+                        this.user.Lunch.DeleteOnSubmit(lunchItem);
                     showMessage(WPFLocalization.LocalizationManager.ResourceManager.GetObject("error1").ToString() + se.Message, true);
                 }
             }        //end luch
@@ -1082,6 +1093,9 @@ namespace MyCalManager
                 }
                 catch (SystemException se)
                 {
+                    // A failed insert is taken back, so setCalOfDay and later submits do not retry it.
+                    if (this.user.GetChangeSet().Inserts.Contains(dinnerItem))
+                        this.user.Dinner.DeleteOnSubmit(dinnerItem);
                     showMessage(WPFLocalization.LocalizationManager.ResourceManager.GetObject("error1").ToString() + se.Message, true);
                 }
             }           //end dinner
@@ -1118,6 +1132,9 @@ namespace MyCalManager
                 }
                 catch (SystemException se)
                 {
+                    // A failed insert is taken back, so setCalOfDay and later submits do not retry it.
+                    if (this.user.GetChangeSet().Inserts.Contains(elseItem))
+                        this.user.Else.DeleteOnSubmit(elseItem);
                     showMessage(WPFLocalization.LocalizationManager.ResourceManager.GetObject("error1").ToString() + se.Message, true);
                 }
             } //ende else

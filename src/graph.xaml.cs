@@ -88,8 +88,8 @@ namespace MyCalManager
             var eee = x.GroupBy(d => new { d.Timekey.Year, d.Timekey.Month }).
                       Select(pg => new { Keys = pg.Key, Days = pg });
 
-            // Sized by a separate Count query, so the groups are enumerated twice; a slot whose
-            // weights cannot be read stays null.
+            // Sized by a separate Count query, so the groups are enumerated twice; a month whose
+            // weights cannot be read is left out.
             MonthItem[] resultSet = new MonthItem[eee.Count()];
             int i = 0;
             foreach (var k in eee)
@@ -112,7 +112,7 @@ namespace MyCalManager
                 
                 i++;
             }
-            return resultSet.AsQueryable();
+            return resultSet.Where(m => m != null).AsQueryable();
         }
 
         private void CloseBtn_Click(object sender, RoutedEventArgs e)

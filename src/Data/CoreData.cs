@@ -113,6 +113,14 @@ namespace MyCalManager.Data
                 }
            	    DB.SubmitChanges();
             }
+            catch (SystemException)
+            {
+                // A failed insert or delete is taken back out of the shared context, so that later
+                // submits do not retry it and fail as well.
+                foreach (object o in entities.Inserts) DB.GetTable(o.GetType()).DeleteOnSubmit(o);
+                foreach (object o in entities.Deletes) DB.GetTable(o.GetType()).InsertOnSubmit(o);
+                throw;
+            }
         }
 
         private void ReloadFood()
@@ -163,8 +171,9 @@ namespace MyCalManager.Data
             // WWPoints already set on the food are overwritten.
             food.WWPoints = this.ww.Calculate(food.Kcal.Value, food.Fat.Value);
             // The new ID is the highest existing food ID plus one; with 41 as the highest, it
-            // becomes 42. This runs before the try block.
-            food.ID = (from s in DB.Foodstuff select s.ID).Max()+1;
+            // becomes 42, and the first food of an empty table gets 1. This runs before the try
+            // block.
+            food.ID = ((from s in DB.Foodstuff select (int?)s.ID).Max() ?? 0)+1;
             try
             {
                 DB.Foodstuff.InsertOnSubmit(food);

@@ -508,8 +508,8 @@ namespace MyCalManager.ViewModel
         }
 
         /// <summary>
-        /// Reloads the meal list and rebuilds the labels from selectedDay. Nothing changes on No or
-        /// when DeleteItem fails.
+        /// Updates the day's totals, reloads the meal list and rebuilds the labels from selectedDay.
+        /// Nothing changes on No or when DeleteItem fails.
         /// </summary>
         void OnDeleteUserDBCallback(CustomDialogMessageResult result)
         {
@@ -517,6 +517,9 @@ namespace MyCalManager.ViewModel
             {
                 if (data.DeleteItem(Type, SelectedUserFood))
                 {
+                    data.UpdateDay();
+                    selectedDay.SumWWPoints = data.GetSumWWOfDay();
+                    selectedDay.SumKal = data.GetSumKalOfDay();
                     UserFoods = data.GetFoodCollection(Type);
                     WeightOfDay = string.Format("{0} Kg", selectedDay.Gewicht);
                     CalOfDay = WPFLocalization.LocalizationManager.ResourceManager.GetObject("msg4").ToString() + selectedDay.SumKal;
