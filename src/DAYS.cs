@@ -28,7 +28,7 @@ namespace MyCalManager
 		
 		private EntitySet<Breakfast> _Breakfast;
 		
-		private EntityRef<User> _DAYS_User2;
+		private EntityRef<User> _User;
 
 #pragma warning disable 1591
 		#region Extensibility Method Definitions
@@ -56,7 +56,7 @@ namespace MyCalManager
 		public DAYS()
 		{
 			this._Breakfast = new EntitySet<Breakfast>(new Action<Breakfast>(this.attach_Breakfast), new Action<Breakfast>(this.detach_Breakfast));
-			this._DAYS_User2 = default(EntityRef<User>);
+			this._User = default(EntityRef<User>);
 			OnCreated();
 		}
 		
@@ -95,8 +95,8 @@ namespace MyCalManager
 				if ((this._UserID != value))
 				{
 					// After the owning User is loaded or assigned, the owner can change only
-					// through DAYS_User2, which keeps the key and the reference consistent.
-					if (this._DAYS_User2.HasLoadedOrAssignedValue)
+					// through User, which keeps the key and the reference consistent.
+					if (this._User.HasLoadedOrAssignedValue)
 					{
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
 					}
@@ -211,30 +211,30 @@ namespace MyCalManager
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="User_DAYS", Storage="_DAYS_User2", ThisKey="UserID", OtherKey="ID", IsForeignKey=true)]
-		public User DAYS_User2
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="User_DAYS", Storage="_User", ThisKey="UserID", OtherKey="ID", IsForeignKey=true)]
+		public User User
 		{
 			get
 			{
-				return this._DAYS_User2.Entity;
+				return this._User.Entity;
 			}
 			set
 			{
-				User previousValue = this._DAYS_User2.Entity;
+				User previousValue = this._User.Entity;
 				// A first assignment of null still passes this test, because the reference has not
 				// yet been loaded or assigned.
 				if (((previousValue != value) 
-							|| (this._DAYS_User2.HasLoadedOrAssignedValue == false)))
+							|| (this._User.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
 					{
 						// Clearing the reference before Remove makes the re-entrant call from the
 						// User side find null already current, which ends the loop.
-						this._DAYS_User2.Entity = null;
+						this._User.Entity = null;
 						previousValue.DAYS.Remove(this);
 					}
-					this._DAYS_User2.Entity = value;
+					this._User.Entity = value;
 					if ((value != null))
 					{
 						value.DAYS.Add(this);
@@ -247,7 +247,7 @@ namespace MyCalManager
 						// Detaching the owner sets UserID to null, not 0.
 						this._UserID = default(Nullable<int>);
 					}
-					this.SendPropertyChanged("DAYS_User2");
+					this.SendPropertyChanged("User");
 				}
 			}
 		}

@@ -36,7 +36,7 @@ namespace MyCalManager
 		#endregion
 		
 		/// <summary>
-		/// The attach and detach callbacks keep each day's DAYS_User2 reference and UserID in step
+		/// The attach and detach callbacks keep each day's User reference and UserID in step
 		/// with this collection.
 		/// </summary>
 		public User()
@@ -165,7 +165,7 @@ namespace MyCalManager
 		private void attach_DAYS(DAYS entity)
 		{
 			this.SendPropertyChanging();
-			entity.DAYS_User2 = this;
+			entity.User = this;
 		}
 		
 		/// <summary>
@@ -174,7 +174,7 @@ namespace MyCalManager
 		private void detach_DAYS(DAYS entity)
 		{
 			this.SendPropertyChanging();
-			entity.DAYS_User2 = null;
+			entity.User = null;
 		}
 #pragma warning restore 1591
 	}

@@ -31,12 +31,12 @@ namespace MyCalManager.Tests
             DAYS day = new DAYS();
 
             user.DAYS.Add(day);
-            Assert.Same(user, day.DAYS_User2);
+            Assert.Same(user, day.User);
             Assert.Equal(3, day.UserID);
 
             // UserMessageBox clears the days before it deletes the user.
             user.DAYS.Clear();
-            Assert.Null(day.DAYS_User2);
+            Assert.Null(day.User);
             Assert.Null(day.UserID);
         }
     }
