@@ -100,12 +100,12 @@ namespace MyCalManager
             }
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void OkBtn_Click(object sender, RoutedEventArgs e)
         {
             this.DialogResult = true;
         }
 
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void CancelBtn_Click(object sender, RoutedEventArgs e)
         {
             this.DialogResult = false;
         }
@@ -449,7 +449,7 @@ namespace MyCalManager
             addMessage("- " + query.Count().ToString() + " User(s) imported.");
         }
 
-        private void Button_Click_2(object sender, RoutedEventArgs e)
+        private void ImportBtn_Click(object sender, RoutedEventArgs e)
         {
             this.Cursor = System.Windows.Input.Cursors.Wait;
 
@@ -662,7 +662,7 @@ namespace MyCalManager
         /// </summary>
         private void addMessage(String msg)
         {
-            Lic.Inlines.Add(msg + "\n");
+            ResultTxt.Inlines.Add(msg + "\n");
         }
 
         /// <summary>
@@ -781,7 +781,7 @@ namespace MyCalManager
         /// files, and then none may match. This handler also runs when the XAML default IsChecked
         /// is applied, while listEntities is still empty.
         /// </summary>
-        private void rbUserDB_Checked(object sender, RoutedEventArgs e)
+        private void cbUserDB_Checked(object sender, RoutedEventArgs e)
         {
             if (listEntities.Count > 0)
             {
@@ -791,7 +791,7 @@ namespace MyCalManager
             }
         }
 
-        private void rbFoodDB_Checked(object sender, RoutedEventArgs e)
+        private void cbFoodDB_Checked(object sender, RoutedEventArgs e)
         {
             if (listEntities.Count > 0)
             {

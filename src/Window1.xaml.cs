@@ -217,7 +217,7 @@ namespace MyCalManager
         #endregion
 
         #region searchfilter changed
-        private void TextBox_TextChanged(object sender, TextChangedEventArgs e)
+        private void searchTextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
             if (CurrentUserID == -1)
             {
@@ -400,7 +400,7 @@ namespace MyCalManager
                 this.FillUserDataGrid(this.user.Else, (int)cb.SelectedValue);
         }
 
-        private void TextBox_KeyDown(object sender, KeyEventArgs e)
+        private void amountTxtBox_KeyDown(object sender, KeyEventArgs e)
         {
             if (CurrentUserID == -1)
                 return;
@@ -1261,7 +1261,7 @@ namespace MyCalManager
 
         
 
-        private void RibbonButton_Click(object sender, RoutedEventArgs e)
+        private void ImportBtn_Clicked(object sender, RoutedEventArgs e)
         {
             ImportTool import = new ImportTool(this.user);
             import.ShowDialog();
