@@ -94,7 +94,7 @@ namespace MyCalManager
                 // Max is used only to get a single first name out of the query. It returns null if
                 // no user has this ID.
                 var last = user.User.Where(ro => ro.ID == CurrentUserID).Select(ro => ro.Vorname).Max();
-                showMessage((string)String.Format(WPFLocalization.LocalizationManager.ResourceManager.GetObject("msg6").ToString(),last), false);                  
+                showMessage(String.Format(WPFLocalization.LocalizationManager.ResourceManager.GetObject("msg6").ToString(),last), false);                  
             }
             
             // Focus starts in the amount box so an amount can be typed and Return pressed to log
@@ -144,7 +144,7 @@ namespace MyCalManager
                 Application.Current.Properties["currentUserID"] = CurrentUserID;                           
                 FillDays(this.CurrentUserID);              
                 var last = this.user.User.Where(ro => ro.ID == this.CurrentUserID).Select(ro => ro.Vorname).Max();
-                this.showMessage((string)String.Format(WPFLocalization.LocalizationManager.ResourceManager.GetObject("msg6").ToString(), last), false);                             
+                this.showMessage(String.Format(WPFLocalization.LocalizationManager.ResourceManager.GetObject("msg6").ToString(), last), false);                             
             }
         }
 
@@ -313,7 +313,7 @@ namespace MyCalManager
             // SelectedRecord is set only by activating or double-clicking a food row. It is null
             // until then.
             var id = (int?)SelectedRecord.Cells["ID"].Value;
-            string itemname = ((object)SelectedRecord.Cells["Item"].Value).ToString();
+            string itemname = SelectedRecord.Cells["Item"].Value.ToString();
             // Single requires the id to still exist in the table. A row removed elsewhere throws
             // here.
             var ro = (from r in this.Items
@@ -441,13 +441,13 @@ namespace MyCalManager
                     decimal am = decimal.Parse(amountTxt.Text);
                     // SelectedItemRecord must be set. Typing here is only possible while reveal2
                     // is open, which DoExpandOrCollapse allows only with a selected entry.
-                    decimal origam = decimal.Parse(((object)SelectedItemRecord.Cells["Menge"].Value).ToString());
+                    decimal origam = decimal.Parse(SelectedItemRecord.Cells["Menge"].Value.ToString());
 
-                    decimal p = dreisatz(decimal.Parse(((object)SelectedItemRecord.Cells["Eiweiss"].Value).ToString()), am, origam);
-                    decimal f = dreisatz(decimal.Parse(((object)SelectedItemRecord.Cells["Fett"].Value).ToString()), am, origam);
-                    decimal c = dreisatz(decimal.Parse(((object)SelectedItemRecord.Cells["Kh"].Value).ToString()), am, origam);
-                    decimal k = dreisatz(decimal.Parse(((object)SelectedItemRecord.Cells["Kal"].Value).ToString()), am, origam);
-                    decimal w = dreisatz(decimal.Parse(((object)SelectedItemRecord.Cells["WWPoints"].Value).ToString()), am, origam);
+                    decimal p = dreisatz(decimal.Parse(SelectedItemRecord.Cells["Eiweiss"].Value.ToString()), am, origam);
+                    decimal f = dreisatz(decimal.Parse(SelectedItemRecord.Cells["Fett"].Value.ToString()), am, origam);
+                    decimal c = dreisatz(decimal.Parse(SelectedItemRecord.Cells["Kh"].Value.ToString()), am, origam);
+                    decimal k = dreisatz(decimal.Parse(SelectedItemRecord.Cells["Kal"].Value.ToString()), am, origam);
+                    decimal w = dreisatz(decimal.Parse(SelectedItemRecord.Cells["WWPoints"].Value.ToString()), am, origam);
 
                     KcalTxt.Text = k.ToString();
                     CarbsTxt.Text = c.ToString();
@@ -968,14 +968,14 @@ namespace MyCalManager
             int di = (int)cb.SelectedValue;            
 
             //Set the amount of Carbs,fat,and kcal of a selected Item
-            string m_Item = ((object)SelectedRecord.Cells["Item"].Value).ToString();
+            string m_Item = SelectedRecord.Cells["Item"].Value.ToString();
             // The amount is in the same unit as the per-100 values of the food table.
             decimal m_Menge = decimal.Parse(amountTxtBox.Text);
-            decimal m_Carbs = dreisatz(decimal.Parse(((object)SelectedRecord.Cells["Carbs"].Value).ToString()), m_Menge);
-            decimal m_Fat = dreisatz(decimal.Parse(((object)SelectedRecord.Cells["Fat"].Value).ToString()), m_Menge);
-            decimal m_Kh = dreisatz(decimal.Parse(((object)SelectedRecord.Cells["Kh"].Value).ToString()), m_Menge);
-            decimal m_Kal = dreisatz(decimal.Parse(((object)SelectedRecord.Cells["Kcal"].Value).ToString()), m_Menge);
-            decimal m_WWPoints = dreisatz(decimal.Parse(((object)SelectedRecord.Cells["WWPoints"].Value).ToString()), m_Menge);
+            decimal m_Carbs = dreisatz(decimal.Parse(SelectedRecord.Cells["Carbs"].Value.ToString()), m_Menge);
+            decimal m_Fat = dreisatz(decimal.Parse(SelectedRecord.Cells["Fat"].Value.ToString()), m_Menge);
+            decimal m_Kh = dreisatz(decimal.Parse(SelectedRecord.Cells["Kh"].Value.ToString()), m_Menge);
+            decimal m_Kal = dreisatz(decimal.Parse(SelectedRecord.Cells["Kcal"].Value.ToString()), m_Menge);
+            decimal m_WWPoints = dreisatz(decimal.Parse(SelectedRecord.Cells["WWPoints"].Value.ToString()), m_Menge);
 
             // Exactly one meal radio button is checked once FillDays has run. If none is checked,
             // no row is inserted but the day totals are still recomputed.
@@ -1232,13 +1232,13 @@ namespace MyCalManager
                 {
                     SmallUpdateUserDBBtn.Visibility = Visibility.Visible;
                     SmallDeleteUserDBBtn.Visibility = Visibility.Visible;
-                    FoodstuffTxt.Text = ((object)SelectedItemRecord.Cells["Item"].Value).ToString();
-                    amountTxt.Text = ((object)SelectedItemRecord.Cells["Menge"].Value).ToString();
-                    KcalTxt.Text = ((object)SelectedItemRecord.Cells["Kal"].Value).ToString();
-                    CarbsTxt.Text = ((object)SelectedItemRecord.Cells["Kh"].Value).ToString();
-                    FatTxt.Text = ((object)SelectedItemRecord.Cells["Fett"].Value).ToString();
-                    ProteinTxt.Text = ((object)SelectedItemRecord.Cells["Eiweiss"].Value).ToString();
-                    WWTxt.Text = ((object)SelectedItemRecord.Cells["WWPoints"].Value).ToString();
+                    FoodstuffTxt.Text = SelectedItemRecord.Cells["Item"].Value.ToString();
+                    amountTxt.Text = SelectedItemRecord.Cells["Menge"].Value.ToString();
+                    KcalTxt.Text = SelectedItemRecord.Cells["Kal"].Value.ToString();
+                    CarbsTxt.Text = SelectedItemRecord.Cells["Kh"].Value.ToString();
+                    FatTxt.Text = SelectedItemRecord.Cells["Fett"].Value.ToString();
+                    ProteinTxt.Text = SelectedItemRecord.Cells["Eiweiss"].Value.ToString();
+                    WWTxt.Text = SelectedItemRecord.Cells["WWPoints"].Value.ToString();
                     this.reveal2.IsExpanded = true;
                 }
             }
