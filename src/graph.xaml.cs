@@ -60,7 +60,6 @@ namespace MyCalManager
 
             var s = getMonths();
 
-            GraphDataSet sumButtom2 = new GraphDataSet();
             var months = from ro in s select new { ro.Month, ro.Year, ro.mm_yyyy, ro.WeightVarianz };
             foreach (var ii in months)
             {
@@ -85,14 +84,14 @@ namespace MyCalManager
             var x = from d in user.DAYS where d.UserID == currentUserID orderby d.Timekey select d;
 
             
-            var eee = x.GroupBy(d => new { d.Timekey.Year, d.Timekey.Month }).
+            var monthGroups = x.GroupBy(d => new { d.Timekey.Year, d.Timekey.Month }).
                       Select(pg => new { Keys = pg.Key, Days = pg });
 
             // Sized by a separate Count query, so the groups are enumerated twice; a month whose
             // weights cannot be read is left out.
-            MonthItem[] resultSet = new MonthItem[eee.Count()];
+            MonthItem[] resultSet = new MonthItem[monthGroups.Count()];
             int i = 0;
-            foreach (var k in eee)
+            foreach (var k in monthGroups)
             {
                 DateTime d = new DateTime(k.Keys.Year, k.Keys.Month, 1);
                 try
