@@ -1,7 +1,7 @@
 namespace MyCalManager.Helper
 {
     /// <summary>
-    /// Classe zum Definieren der Editiermodollarers.
+    /// Classe zum Definieren des Editiermodus.
     /// </summary>
     public enum EditType
     {
